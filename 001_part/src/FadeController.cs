@@ -1,0 +1,36 @@
+using UnityEngine;
+
+[System.Serializable]
+public class FadeController : MonoBehaviour {
+	private bool disappear;
+	
+	public FadeController () {
+		disappear = true;
+	}
+	
+	public virtual void Update () {
+		if (disappear) {
+			Color color=GetComponent<Renderer>().material.color;
+			// Fades in at 0.3 alpha per second, about three seconds from zero.
+			color.a = GetComponent<Renderer>().material.color.a + 0.3f * Time.deltaTime;
+			GetComponent<Renderer>().material.color = color;
+		}
+		// Once near opaque, switches for good to fading out at 0.5 per second.
+		if (GetComponent<Renderer>().material.color.a >= 0.95f) {
+			disappear = false;
+		}
+		if (!disappear) {
+			Color color=GetComponent<Renderer>().material.color;
+			color.a = GetComponent<Renderer>().material.color.a - 0.5f * Time.deltaTime;
+			GetComponent<Renderer>().material.color = color;
+		}
+		// Loads build index 1 once the fade-out ends; this check repeats every frame until the
+		// scene changes.
+		if (GetComponent<Renderer>().material.color.a <= 0.01f && !disappear) {
+			Application.LoadLevelAsync(1);
+		}
+	}
+	
+	public virtual void Main () {
+	}
+}
