@@ -114,3 +114,10 @@ public class CloudParameters
         };
     }
 }
+
+/// <summary>
+/// The sky object; SkyCamera keeps it centred on its camera before each render.
+/// </summary>
+public class Sky : MonoBehaviour
+{
+}
