@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -27,5 +28,37 @@ public abstract class EngineTest
 
 	protected static T Make<T>(string name = "object") where T : Component, new() => new GameObject(name).AddComponent<T>();
 
+	/// <summary>Gives every unset material, clip and texture field a blank placeholder named after the field, as the inspector would.</summary>
+	protected static T Fill<T>(T script)
+	{
+		foreach (FieldInfo field in script.GetType().GetFields())
+		{
+			if (field.GetValue(script) != null) continue;
+			if (field.FieldType == typeof(Material)) field.SetValue(script, new Material { name = field.Name });
+			if (field.FieldType == typeof(AudioClip)) field.SetValue(script, Clip(field.Name));
+			if (typeof(Texture).IsAssignableFrom(field.FieldType)) field.SetValue(script, Art(field.Name));
+		}
+		return script;
+	}
+
 	protected static Texture2D Art(string name) => new Texture2D { name = name };
+
+	protected static AudioClip Clip(string name, float length = 1) => new AudioClip { name = name, length = length };
+
+	/// <summary>A main camera at z -10 showing 10 world units of height.</summary>
+	protected static GameObject MainCamera()
+	{
+		var camera = new GameObject("Main Camera") { tag = "MainCamera" };
+		camera.transform.position = new Vector3(0, 0, -10);
+		camera.AddComponent<Camera>();
+		camera.AddComponent<AudioSource>();
+		return camera;
+	}
+
+	/// <summary>Clicks where the main camera shows this world position.</summary>
+	protected static void ClickAt(Vector3 world)
+	{
+		Vector3 screen = Camera.main.WorldToScreenPoint(world);
+		Host.Click(screen.x, screen.y);
+	}
 }
