@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using Xunit;
 
 // The engine state is global, so tests run one at a time.
@@ -28,15 +29,16 @@ public abstract class EngineTest
 
 	protected static T Make<T>(string name = "object") where T : Component, new() => new GameObject(name).AddComponent<T>();
 
-	/// <summary>Gives every unset material, clip and texture field a blank placeholder named after the field, as the inspector would.</summary>
+	/// <summary>Gives every unset asset field a blank placeholder named after the field, as the inspector would.</summary>
 	protected static T Fill<T>(T script)
 	{
 		foreach (FieldInfo field in script.GetType().GetFields())
 		{
-			if (field.GetValue(script) != null) continue;
-			if (field.FieldType == typeof(Material)) field.SetValue(script, new Material { name = field.Name });
-			if (field.FieldType == typeof(AudioClip)) field.SetValue(script, Clip(field.Name));
-			if (typeof(Texture).IsAssignableFrom(field.FieldType)) field.SetValue(script, Art(field.Name));
+			Type type = field.FieldType == typeof(Texture) ? typeof(Texture2D) : field.FieldType;
+			if (field.GetValue(script) != null || !typeof(Object).IsAssignableFrom(type) || typeof(Component).IsAssignableFrom(type) || type == typeof(GameObject)) continue;
+			var asset = (Object)Activator.CreateInstance(type);
+			asset.name = field.Name;
+			field.SetValue(script, asset);
 		}
 		return script;
 	}
