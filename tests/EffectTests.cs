@@ -16,7 +16,7 @@ public class EffectTests : EngineTest
 		AudioSource music = player.AddComponent<AudioSource>();
 		music.clip = Clip("theme", 100);
 		music.Play();
-		musicswitch toggle = Fill(Make<GUITexture>("Switch").gameObject.AddComponent<musicswitch>());
+		musicswitch toggle = Host.Placeholders(Make<GUITexture>("Switch").gameObject.AddComponent<musicswitch>());
 		GUITexture shown = toggle.GetComponent<GUITexture>();
 		Host.Frame();
 		toggle.SendMessage("OnMouseDown");
@@ -58,7 +58,7 @@ public class EffectTests : EngineTest
 			Host.AddScene("Level" + i, () =>
 			{
 				Make<GUIText>("LevelText").gameObject.AddComponent<guitextcolor>().color = Color.red;
-				Fill(Make<GUIText>("Score").gameObject.AddComponent<gui>());
+				Host.Placeholders(Make<GUIText>("Score").gameObject.AddComponent<gui>());
 				Make<GUITexture>("Picture").gameObject.AddComponent<levelChange>().texturesArray = pictures;
 				Make<GUITexture>("Fire").gameObject.AddComponent<GUITexturePlacingFire>();
 			});
@@ -77,7 +77,7 @@ public class EffectTests : EngineTest
 	[Fact]
 	public void Job13_AliensBlinkBirdsVanishBodiesStayFlatAndBumpsSoften()
 	{
-		moveFish fish = Fill(Make<moveFish>("Fish"));
+		moveFish fish = Host.Placeholders(Make<moveFish>("Fish"));
 		Renderer alien = Make<Renderer>("Alien");
 		alien.transform.parent = fish.transform;
 		alien.material.mainTexture = fish.openEyes;
@@ -92,7 +92,7 @@ public class EffectTests : EngineTest
 		zlock body = Make<Rigidbody>().gameObject.AddComponent<zlock>();
 		body.transform.position = new Vector3(1, 2, 3);
 		body.transform.rotation = Quaternion.Euler(0, 0, 40);
-		ballsound bump = Fill(Make<AudioSource>().gameObject.AddComponent<ballsound>());
+		ballsound bump = Host.Placeholders(Make<AudioSource>().gameObject.AddComponent<ballsound>());
 		Host.Frame();
 		Assert.False(bird);
 		Assert.Equal((new Vector3(1, 2, 0), 0f), (body.transform.position, body.transform.rotation.z));

@@ -1,7 +1,5 @@
 using System;
-using System.Reflection;
 using UnityEngine;
-using Object = UnityEngine.Object;
 using Xunit;
 
 // The engine state is global, so tests run one at a time.
@@ -28,20 +26,6 @@ public abstract class EngineTest
 	}
 
 	protected static T Make<T>(string name = "object") where T : Component, new() => new GameObject(name).AddComponent<T>();
-
-	/// <summary>Gives every unset asset field a blank placeholder named after the field, as the inspector would.</summary>
-	protected static T Fill<T>(T script)
-	{
-		foreach (FieldInfo field in script.GetType().GetFields())
-		{
-			Type type = field.FieldType == typeof(Texture) ? typeof(Texture2D) : field.FieldType;
-			if (field.GetValue(script) != null || !typeof(Object).IsAssignableFrom(type) || typeof(Component).IsAssignableFrom(type) || type == typeof(GameObject)) continue;
-			var asset = (Object)Activator.CreateInstance(type);
-			asset.name = field.Name;
-			field.SetValue(script, asset);
-		}
-		return script;
-	}
 
 	protected static Texture2D Art(string name) => new Texture2D { name = name };
 

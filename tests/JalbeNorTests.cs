@@ -135,8 +135,8 @@ public class JalbeNorTests : EngineTest
 	public void Job20_AHitPlaysTheCollisionClipWhileSoundsAreOn(int soundsActive)
 	{
 		PlayerPrefs.SetInt("SoundsActive", soundsActive);
-		CollisionSound wood = Fill(Make<AudioSource>().gameObject.AddComponent<CollisionSound>());
-		PlayCollisionSound crash = Fill(Make<PlayCollisionSound>());
+		CollisionSound wood = Host.Placeholders(Make<AudioSource>().gameObject.AddComponent<CollisionSound>());
+		PlayCollisionSound crash = Host.Placeholders(Make<PlayCollisionSound>());
 		Host.Frame();
 		wood.gameObject.SendMessage("OnCollisionEnter", new Collision());
 		crash.gameObject.SendMessage("OnCollisionEnter", new Collision());
@@ -146,7 +146,7 @@ public class JalbeNorTests : EngineTest
 	[Fact]
 	public void Job21_APressOnAPoleSpawnsTheParticleAndPlaysTheSoundUnlessItIsNoDestroy()
 	{
-		NewClick tap = Fill(MainCamera().AddComponent<NewClick>());
+		NewClick tap = Host.Placeholders(MainCamera().AddComponent<NewClick>());
 		tap.particleToHit1 = Host.Prefab(new GameObject("Spark"));
 		var pole = new GameObject("pole");
 		pole.AddComponent<Collider>();

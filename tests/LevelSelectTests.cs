@@ -34,4 +34,11 @@ public class LevelSelectTests : EngineTest
 		Assert.Equal((1920, 1080), (Screen.width, Screen.height));
 		Assert.Equal(-1, Screen.sleepTimeout);
 	}
+
+	[Fact]
+	public void DebugOnFirstFreesTheLevelsUpToFreeLevel()
+	{
+		BuildChooseLevel(debugOn: true);
+		Assert.Equal(unlocked, cubes.Select(c => c.material.mainTexture));
+	}
 }

@@ -16,7 +16,7 @@ public class LevelTests : EngineTest
 		{
 			GameObject camera = MainCamera();
 			sounds = camera.GetComponent<AudioSource>();
-			detect = Fill(camera.AddComponent<clickdetecting>());
+			detect = Host.Placeholders(camera.AddComponent<clickdetecting>());
 			detect.scoreText = score = Make<GUIText>("Score");
 			detect.scoreParticle = Host.Prefab(Make<Renderer>("Score").gameObject);
 			detect.scoreParticleX = Host.Prefab(Make<Renderer>("ScoreX").gameObject);

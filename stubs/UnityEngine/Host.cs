@@ -1,10 +1,11 @@
 // A plain stand-in for the Unity engine (see README.md): the members that Unity does not have, for the host (the
 // example and the tests) to do the editor's and the player's part: register the scenes in build order, step frames,
-// set the next frame's input, read what was played and drawn, keep prefabs out of the scene, reset between tests.
+// set the next frame's input, read what was played and drawn, keep prefabs out of the scene, give scripts placeholder art, reset between tests.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -45,6 +46,20 @@ namespace UnityEngine
         {
             prefab.inScene = false;
             return prefab;
+        }
+
+        /// <summary>Gives every unset asset field of a script a blank placeholder named after the field, as the editor's inspector holds art.</summary>
+        public static T Placeholders<T>(T script)
+        {
+            foreach (FieldInfo field in script.GetType().GetFields())
+            {
+                Type type = field.FieldType == typeof(Texture) ? typeof(Texture2D) : field.FieldType;
+                if (field.GetValue(script) != null || !typeof(Object).IsAssignableFrom(type) || typeof(Component).IsAssignableFrom(type) || type == typeof(GameObject)) continue;
+                var asset = (Object)Activator.CreateInstance(type);
+                asset.name = field.Name;
+                field.SetValue(script, asset);
+            }
+            return script;
         }
 
         public static void KeyUp(KeyCode key) => Input.keysUp.Add(key);
