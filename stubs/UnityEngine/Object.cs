@@ -34,12 +34,6 @@ namespace UnityEngine
             go.transform.root.gameObject.kept = true;
         }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            Transform source = original is GameObject g ? g.transform : ((Component)(object)original).transform;
-            return Instantiate(original, source.position, source.rotation);
-        }
-
         /// <summary>Clones the GameObject with its children and components, names it "(Clone)" and wakes the clone.</summary>
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
@@ -142,7 +136,6 @@ namespace UnityEngine
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
         /// <summary>This object and its active descendants.</summary>
         public Component[] GetComponentsInChildren(Type type) => Descend(transform).Where(type.IsInstanceOfType).ToArray();
@@ -241,11 +234,7 @@ namespace UnityEngine
 
         public Transform root => parentTransform == null ? this : parentTransform.root;
 
-        public Quaternion localRotation
-        {
-            get => parentTransform == null ? rotation : Quaternion.Inverse(parentTransform.rotation) * rotation;
-            set => rotation = parentTransform == null ? value : parentTransform.rotation * value;
-        }
+        public Quaternion localRotation => parentTransform == null ? rotation : Quaternion.Inverse(parentTransform.rotation) * rotation;
 
         public void Rotate(float xAngle, float yAngle, float zAngle) => rotation = rotation * Quaternion.Euler(xAngle, yAngle, zAngle);
 
