@@ -83,27 +83,27 @@ public class MenuTests : EngineTest
 		return Application.loadedLevel;
 	}
 
+	/// <summary>Starts the scene's buttons, then clicks at this screen position.</summary>
+	static int Clicks(float x, float y)
+	{
+		Host.Frame();
+		Host.Click(x, y);
+		Host.Frame();
+		return Application.loadedLevel;
+	}
+
 	[Fact]
 	public void Job09_GuiButtonsScaleTheir1920x1080LayoutAndEscapeGoesTo16()
 	{
 		Screen.SetResolution(960, 540, false);
 		Scene5();
 		Make<nextlevel>().guiSkin = new GUISkin();
-		Host.Frame();
-		Host.Click(470, 540 - 470);
-		Host.Frame();
-		Assert.Equal(6, Application.loadedLevel);
+		Assert.Equal(6, Clicks(470, 540 - 470));
 		Make<backtomenu>().guiSkin = new GUISkin();
-		Host.Frame();
-		Host.Click(200, 540 - 75);
-		Host.Frame();
-		Assert.Equal(16, Application.loadedLevel);
+		Assert.Equal(16, Clicks(200, 540 - 75));
 		Host.Load("Scene5");
 		Make<IconBacktomenu>().guiSkin = new GUISkin();
-		Host.Frame();
-		Host.Click(600, 540 - 50);
-		Host.Frame();
-		Assert.Equal(16, Application.loadedLevel);
+		Assert.Equal(16, Clicks(600, 540 - 50));
 		Host.Load("Scene5");
 		Make<nextlevel>().guiSkin = new GUISkin();
 		Host.KeyUp(KeyCode.Escape);

@@ -95,7 +95,7 @@ namespace UnityEngine
                 else if (frameCount > r.frame && Time.time >= r.wakeAt && !Advance(r)) routines.Remove(r);
             }
             Each("LateUpdate");
-            foreach (MonoBehaviour b in Behaviours().Where(b => b.GetComponent<Camera>() != null)) b.Call("OnPreCull");
+            Each("OnPreCull", b => b.GetComponent<Camera>() != null);
             Drawn.Clear();
             foreach (MonoBehaviour b in Behaviours())
             {
@@ -154,10 +154,10 @@ namespace UnityEngine
         static MonoBehaviour[] Behaviours() =>
             GameObject.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToArray();
 
-        static void Each(string message)
+        static void Each(string message, Func<MonoBehaviour, bool> only = null)
         {
             foreach (MonoBehaviour b in Behaviours())
-                if (b.started && b.enabled && b.gameObject.activeInHierarchy) b.Call(message);
+                if (b.started && b.enabled && b.gameObject.activeInHierarchy && (only == null || only(b))) b.Call(message);
         }
 
         static bool RunStarts()
