@@ -93,7 +93,7 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit { distance = float.PositiveInfinity };
             Vector3 d = ray.direction * (1 / (float)Math.Sqrt(ray.direction.sqrMagnitude));
-            foreach (Collider c in GameObject.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()))
+            foreach (Collider c in Object.FindObjectsOfType(typeof(Collider)))
             {
                 float r = c.radius > 0 ? c.radius : c.transform.localScale.x / 2;
                 Vector3 toCentre = c.transform.position - ray.origin;

@@ -152,7 +152,7 @@ namespace UnityEngine
         }
 
         static MonoBehaviour[] Behaviours() =>
-            GameObject.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToArray();
+            Object.FindObjectsOfType(typeof(MonoBehaviour)).Cast<MonoBehaviour>().Where(b => b.enabled).ToArray();
 
         static void Each(string message, Func<MonoBehaviour, bool> only = null)
         {
