@@ -98,7 +98,7 @@ namespace UnityEngine
         /// <summary>Every object of the type in the scene, inactive ones included, as an array of that type.</summary>
         public static Object[] FindObjectsOfTypeAll(Type type)
         {
-            Object[] found = Host.objects.Where(g => g.InScene).SelectMany(g => g.components.Cast<Object>().Prepend(g))
+            Object[] found = GameObject.Live().SelectMany(g => g.components.Cast<Object>().Prepend(g))
                 .Where(o => !o.destroyed && type.IsInstanceOfType(o)).ToArray();
             var result = (Object[])Array.CreateInstance(type, found.Length);
             found.CopyTo(result, 0);
