@@ -98,7 +98,7 @@ namespace UnityEngine
                 float r = c.radius > 0 ? c.radius : c.transform.localScale.x / 2;
                 Vector3 toCentre = c.transform.position - ray.origin;
                 float along = Vector3.Dot(toCentre, d), off = (toCentre - d * along).sqrMagnitude;
-                if (off > r * r || c.destroyed) continue;
+                if (off > r * r) continue;
                 float half = (float)Math.Sqrt(r * r - off), t = along - half >= 0 ? along - half : 0;
                 if (along + half >= 0 && t <= maxDistance && t < hitInfo.distance)
                     hitInfo = new RaycastHit { collider = c, distance = t };
