@@ -99,7 +99,7 @@ namespace UnityEngine
         public static Object[] FindObjectsOfTypeAll(Type type)
         {
             Object[] found = GameObject.Live().SelectMany(g => g.components.Cast<Object>().Prepend(g))
-                .Where(o => !o.destroyed && type.IsInstanceOfType(o)).ToArray();
+                .Where(type.IsInstanceOfType).ToArray();
             var result = (Object[])Array.CreateInstance(type, found.Length);
             found.CopyTo(result, 0);
             return result;

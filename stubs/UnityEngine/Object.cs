@@ -143,7 +143,7 @@ namespace UnityEngine
 
         static IEnumerable<Component> Descend(Transform t) =>
             t.gameObject.activeInHierarchy
-                ? t.gameObject.components.Where(c => !c.destroyed).Concat(t.children.ToArray().SelectMany(Descend))
+                ? t.gameObject.components.Concat(t.children.ToArray().SelectMany(Descend))
                 : Enumerable.Empty<Component>();
 
         public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
