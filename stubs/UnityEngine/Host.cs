@@ -152,7 +152,7 @@ namespace UnityEngine
         }
 
         static MonoBehaviour[] Behaviours() =>
-            Object.FindObjectsOfType(typeof(MonoBehaviour)).Cast<MonoBehaviour>().Where(b => b.enabled).ToArray();
+            Object.FindObjectsOfType(typeof(MonoBehaviour)).Cast<MonoBehaviour>().ToArray();
 
         static void Each(string message, Func<MonoBehaviour, bool> only = null)
         {
