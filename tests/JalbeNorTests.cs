@@ -86,6 +86,7 @@ public class JalbeNorTests : EngineTest
 		Application.LoadLevel("Game");
 		Host.Frames(3);
 		Assert.Equal(2, Sources().Length);
+		Assert.Equal(musicActive == 1 ? new[] { "theme", "theme" } : new string[0], Host.Played);
 		Assert.All(Sources(), music => Assert.Equal(musicActive == 1, music.isPlaying));
 	}
 

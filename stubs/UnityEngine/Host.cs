@@ -103,8 +103,7 @@ namespace UnityEngine
                 if (b.started && b.enabled && b.gameObject.activeInHierarchy) b.Call("OnGUI");
             }
             while (RunStarts()) { }
-            foreach (Object o in pendingDestroys.ToArray()) Kill(o);
-            pendingDestroys.Clear();
+            ApplyDestroys();
             if (Application.pendingLevel != null) ApplyLoad();
             Input.keysUp.Clear();
             Input.touches.Clear();
@@ -185,6 +184,13 @@ namespace UnityEngine
             o.destroyed = true;
         }
 
+        static void ApplyDestroys()
+        {
+            foreach (Object o in pendingDestroys.ToArray()) Kill(o);
+            pendingDestroys.Clear();
+        }
+
+        /// <summary>Loads the pending scene; the destroys that its builder and their Awakes ask for take effect before its first frame.</summary>
         static void ApplyLoad()
         {
             int index = Application.pendingLevel.Value;
@@ -193,6 +199,7 @@ namespace UnityEngine
             Application.loadedLevel = index;
             Application.loadedLevelName = scenes[index].name;
             scenes[index].build();
+            ApplyDestroys();
         }
     }
 }

@@ -22,7 +22,7 @@ namespace UnityEngine
         public override bool Equals(object other) => other is Object o ? this == o : other is null && destroyed;
         public override int GetHashCode() => base.GetHashCode();
 
-        /// <summary>Takes effect at the end of the frame; the rest of the frame still sees the object.</summary>
+        /// <summary>Takes effect at the end of the frame (asked while a scene loads, before its first frame); until then the object is still seen.</summary>
         public static void Destroy(Object obj)
         {
             if (obj) Host.pendingDestroys.Add(obj);
