@@ -97,12 +97,13 @@ public class EffectTests : EngineTest
 		Assert.False(bird);
 		Assert.Equal((new Vector3(1, 2, 0), 0f), (body.transform.position, body.transform.rotation.z));
 		var volumes = new List<float>();
-		for (int i = 0; i < 5; i++, ballsound.volumeUp = i == 4)
+		for (int i = 0; i < 5; i++, ballsound.volumeUp = i == 4, Host.Frame(2))
 		{
 			bump.SendMessage("OnCollisionEnter");
 			volumes.Add(bump.GetComponent<AudioSource>().volume);
 		}
 		Assert.Equal(new[] { 0.7f, 0.4f, 0.2f, 0.2f, 0.7f }, volumes);
+		Assert.Equal(Enumerable.Repeat("collisionSound", 5), Host.Played);
 	}
 
 	static Animation Actor(Transform parent, string name, params string[] clips)

@@ -112,7 +112,7 @@ public class JalbeNorTests : EngineTest
 	}
 
 	[Fact]
-	public void Job19_ABadBoxThatFallsPlaysItsFallThenSettlesBackAndLooksAround()
+	public void Job19_ABadBoxThatFallsPlaysItsFallThenSettlesBackAndLooksAroundUnlessKnockedFar()
 	{
 		var box = new GameObject("bad box");
 		var monster = new GameObject("Monster_animations01");
@@ -121,13 +121,17 @@ public class JalbeNorTests : EngineTest
 		foreach (string clip in new[] { "LookingAround", "UnbalancedBoxFalling" }) animation.AddClip(new AnimationClip(), clip);
 		box.AddComponent<CollisionAnimationDetect>();
 		Host.Frame(0.1f);
-		box.transform.position = new Vector3(0, -1, 0);
+		box.transform.position = new Vector3(0, -0.3f, 0);
 		box.transform.rotation = Quaternion.Euler(0, 0, 30);
 		Host.Frame(0.1f);
 		Assert.True(animation.IsPlaying("UnbalancedBoxFalling"));
 		Host.Frames(20, 0.1f);
 		Assert.True(animation.IsPlaying("LookingAround"));
 		Assert.Equal(0, box.transform.rotation.z);
+		box.transform.position = new Vector3(0, -3, 0);
+		box.transform.rotation = Quaternion.Euler(0, 0, 30);
+		Host.Frames(20, 0.1f);
+		Assert.NotEqual(0, box.transform.rotation.z);
 	}
 
 	[Theory]

@@ -24,10 +24,11 @@ public class FadeController : MonoBehaviour {
 			color.a = GetComponent<Renderer>().material.color.a - 0.5f * Time.deltaTime;
 			GetComponent<Renderer>().material.color = color;
 		}
-		// Loads build index 1 once the fade-out ends; this check repeats every frame until the
-		// scene changes.
+		// Loads build index 1 once the fade-out ends, then stops updating so the load starts only
+		// once.
 		if (GetComponent<Renderer>().material.color.a <= 0.01f && !disappear) {
 			Application.LoadLevelAsync(1);
+			enabled = false;
 		}
 	}
 	

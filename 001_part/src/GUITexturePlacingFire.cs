@@ -50,8 +50,8 @@ public class GUITexturePlacingFire : MonoBehaviour
 		this.xdistance = this.sWidth / (float)this.xdistancefact;
 		this.ydistance = this.sHeigth / (float)this.ydistancefact;
 		// Both ratios are 0.5 on a 960x540 screen.
-		this.guiRatioy = this.sWidth / 1920f;
-		this.guiRatiox = this.sHeigth / 1080f;
+		this.guiRatiox = this.sWidth / 1920f;
+		this.guiRatioy = this.sHeigth / 1080f;
 		this.GUIsF = new Vector3(this.guiRatiox, this.guiRatioy, 1f);
 		// Integer division, so a 1366-pixel width gives an inset of 455.
 		int insetX = Screen.width / 3;

@@ -49,6 +49,7 @@ public class ballsound : MonoBehaviour
 		{
 			this.play++;
 		}
+		base.GetComponent<AudioSource>().Play();
 	}
 
 	public virtual void Main()

@@ -64,7 +64,7 @@ public class chack : MonoBehaviour
 				GameObject particleInstance = (GameObject)UnityEngine.Object.Instantiate(this.particle, this.transform.position, this.transform.rotation);
 				if ((bool)this.explosion)
 				{
-					this.explosion = (GameObject)UnityEngine.Object.Instantiate(this.explosion, this.transform.position, this.transform.rotation);
+					UnityEngine.Object.Instantiate(this.explosion, this.transform.position, this.transform.rotation);
 				}
 				// This counts and scores only once per ball, however many neighbours match.
 				if (this.count)

@@ -39,9 +39,9 @@ public class CollisionAnimationDetect : MonoBehaviour {
 			if(reactionTime>2)
 
 			{
-				if(startPos.x+0.2f>transform.position.x ||
-						startPos.x-0.2f<transform.position.x ||
-						startPos.y+0.2f>transform.position.y ||
+				if(startPos.x+0.2f>transform.position.x &&
+						startPos.x-0.2f<transform.position.x &&
+						startPos.y+0.2f>transform.position.y &&
 						startPos.y-0.5f<transform.position.y)
 
 				{
