@@ -25,9 +25,9 @@ public class chack : MonoBehaviour
 	{
 		int width = Screen.width;
 		int height = Screen.height;
-		// Integer division, so 1920x1080 gives 1. A portrait screen gives 0, which makes the
-		// threshold 0 and matches no neighbour.
-		int ratio = width / height;
+		// Integer division, so 1920x1080 gives 1. A portrait screen is taken as 1, as a ratio of 0
+		// would make the threshold 0 and match no neighbour.
+		int ratio = Math.Max(1, width / height);
 		GameObject container = GameObject.Find("Container");
 		// Depth is flattened so distances are measured in the XY plane only.
 		base.GetComponent<Rigidbody>().position = new Vector3(base.GetComponent<Rigidbody>().position.x, base.GetComponent<Rigidbody>().position.y, 0f);
