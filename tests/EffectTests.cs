@@ -7,7 +7,7 @@ using Xunit;
 public class EffectTests : EngineTest
 {
 	[Fact]
-	public void Job10_TheMusicSurvivesSceneLoadsAndTheSwitchTogglesIt()
+	public void TheMusicSurvivesSceneLoadsAndTheSwitchTogglesIt()
 	{
 		Host.AddScene("Menu", () => { });
 		Host.AddScene("Level", () => { });
@@ -33,7 +33,7 @@ public class EffectTests : EngineTest
 	}
 
 	[Fact]
-	public void Job11_ABeganTouchSendsOnMouseDownToWhatItHitsAtMostEvery50ms()
+	public void ABeganTouchSendsOnMouseDownToWhatItHitsAtMostEvery50ms()
 	{
 		MainCamera().AddComponent<onMouseDown>();
 		Collider target = Make<Collider>("Pop");
@@ -50,7 +50,7 @@ public class EffectTests : EngineTest
 	}
 
 	[Fact]
-	public void Job12_LabelsAndLayoutFollowTheScreenAndTheLevel()
+	public void LabelsAndLayoutFollowTheScreenAndTheLevel()
 	{
 		Screen.SetResolution(1024, 600, false);
 		Texture[] pictures = Enumerable.Range(1, 6).Select(i => Art("level" + i)).ToArray();
@@ -75,7 +75,7 @@ public class EffectTests : EngineTest
 	}
 
 	[Fact]
-	public void Job13_AliensBlinkBirdsVanishBodiesStayFlatAndBumpsSoften()
+	public void AliensBlinkBirdsVanishBodiesStayFlatAndBumpsSoften()
 	{
 		moveFish fish = Host.Placeholders(Make<moveFish>("Fish"));
 		Renderer alien = Make<Renderer>("Alien");
@@ -116,7 +116,7 @@ public class EffectTests : EngineTest
 	}
 
 	[Fact]
-	public void Job13_AnimateObjectQueuesTheMonstersInMainAndTheDragonElsewhere()
+	public void AnimateObjectQueuesTheMonstersInMainAndTheDragonElsewhere()
 	{
 		animateObject monsters = null;
 		Animation monster = null, dragon = null;

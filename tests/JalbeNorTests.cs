@@ -6,7 +6,7 @@ using Xunit;
 public class JalbeNorTests : EngineTest
 {
 	[Fact]
-	public void Job14_TheSkyStaysCentredOnItsCameraAndCloudsEaseACopy()
+	public void TheSkyStaysCentredOnItsCameraAndCloudsEaseACopy()
 	{
 		var camera = new GameObject("Camera");
 		camera.SetActive(false);
@@ -24,7 +24,7 @@ public class JalbeNorTests : EngineTest
 	}
 
 	[Fact]
-	public void Job16_LabelsAreDrawnAtTheirPlacesScaledToTheScreenOrWithTheDefaults()
+	public void LabelsAreDrawnAtTheirPlacesScaledToTheScreenOrWithTheDefaults()
 	{
 		Screen.SetResolution(960, 540, false);
 		MainCamera();
@@ -57,7 +57,7 @@ public class JalbeNorTests : EngineTest
 	static AudioSource[] Sources() => Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>().ToArray();
 
 	[Fact]
-	public void Job17_OneMusicControllerSurvivesAndPlaysOnlyInItsScenes()
+	public void OneMusicControllerSurvivesAndPlaysOnlyInItsScenes()
 	{
 		foreach (string scene in new[] { "Menu", "Game" })
 			Host.AddScene(scene, () => Music<MusicController>("QualatraMusic").PlayInLevelSceneName = new[] { "Menu" });
@@ -91,7 +91,7 @@ public class JalbeNorTests : EngineTest
 	}
 
 	[Fact]
-	public void Job18_AButtonActionStartsEachClipAndAnimationAfterItsOwnDelay()
+	public void AButtonActionStartsEachClipAndAnimationAfterItsOwnDelay()
 	{
 		AudioSource button = Make<AudioSource>("Button");
 		Animation animation = button.gameObject.AddComponent<Animation>();
@@ -112,7 +112,7 @@ public class JalbeNorTests : EngineTest
 	}
 
 	[Fact]
-	public void Job19_ABadBoxThatFallsPlaysItsFallThenSettlesBackAndLooksAroundUnlessKnockedFar()
+	public void ABadBoxThatFallsPlaysItsFallThenSettlesBackAndLooksAroundUnlessKnockedFar()
 	{
 		var box = new GameObject("bad box");
 		var monster = new GameObject("Monster_animations01");
@@ -137,7 +137,7 @@ public class JalbeNorTests : EngineTest
 	[Theory]
 	[InlineData(1)]
 	[InlineData(0)]
-	public void Job20_AHitPlaysTheCollisionClipWhileSoundsAreOn(int soundsActive)
+	public void AHitPlaysTheCollisionClipWhileSoundsAreOn(int soundsActive)
 	{
 		PlayerPrefs.SetInt("SoundsActive", soundsActive);
 		CollisionSound wood = Host.Placeholders(Make<AudioSource>().gameObject.AddComponent<CollisionSound>());
@@ -149,7 +149,7 @@ public class JalbeNorTests : EngineTest
 	}
 
 	[Fact]
-	public void Job21_APressOnAPoleSpawnsTheParticleAndPlaysTheSoundUnlessItIsNoDestroy()
+	public void APressOnAPoleSpawnsTheParticleAndPlaysTheSoundUnlessItIsNoDestroy()
 	{
 		NewClick tap = Host.Placeholders(MainCamera().AddComponent<NewClick>());
 		tap.particleToHit1 = Host.Prefab(new GameObject("Spark"));
@@ -168,7 +168,7 @@ public class JalbeNorTests : EngineTest
 	}
 
 	[Fact]
-	public void Job22_AfterTheHandRecorderClickTheObjectIsMovedAway()
+	public void AfterTheHandRecorderClickTheObjectIsMovedAway()
 	{
 		MakeExplosion boom = Make<MakeExplosion>();
 		Host.Frame();
@@ -179,7 +179,7 @@ public class JalbeNorTests : EngineTest
 	}
 
 	[Fact]
-	public void Job23_TheWaterEffectBobsOnASineOfRealTime()
+	public void TheWaterEffectBobsOnASineOfRealTime()
 	{
 		Transform water = Make<MoveEffectsUpDown>().transform;
 		water.position = new Vector3(0, 0, 4);

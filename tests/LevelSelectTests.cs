@@ -25,7 +25,7 @@ public class LevelSelectTests : EngineTest
 	}
 
 	[Fact]
-	public void Job03_LevelSelectUnlocksCubesUpToTheSavedLevel()
+	public void LevelSelectUnlocksCubesUpToTheSavedLevel()
 	{
 		PlayerPrefs.SetInt("killredlevel", 1);
 		Screen.SetResolution(2560, 1440, true);

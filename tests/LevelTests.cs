@@ -57,7 +57,7 @@ public class LevelTests : EngineTest
 	}
 
 	[Fact]
-	public void Job06_TappingAGroupBurstsEveryChainedBallOfItsColourAndScores()
+	public void TappingAGroupBurstsEveryChainedBallOfItsColourAndScores()
 	{
 		Level();
 		GameObject first = Ball("red", 0, 0), second = Ball("red", 0.5f, 0), third = Ball("red", 1, 0);

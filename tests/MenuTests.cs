@@ -5,7 +5,7 @@ using Xunit;
 public class MenuTests : EngineTest
 {
 	[Fact]
-	public void Job01_SplashFadesInThenOutAndLoadsScene1()
+	public void SplashFadesInThenOutAndLoadsScene1()
 	{
 		Host.AddScene("Splash", () =>
 		{
@@ -27,7 +27,7 @@ public class MenuTests : EngineTest
 	}
 
 	[Fact]
-	public void Job02_LoadingOpensTheLevelSelect()
+	public void LoadingOpensTheLevelSelect()
 	{
 		Host.AddScene("Loading", () => Make<loading>());
 		Host.AddScene("ChooseLevel", () => { });
@@ -48,7 +48,7 @@ public class MenuTests : EngineTest
 	}
 
 	[Fact]
-	public void Job04_TappingAnUnlockedCubeOpensTheLevelNamedAfterIt()
+	public void TappingAnUnlockedCubeOpensTheLevelNamedAfterIt()
 	{
 		Cube(Art("level1"), Art("lock")).SendMessage("OnMouseDown");
 		Host.Frame();
@@ -93,7 +93,7 @@ public class MenuTests : EngineTest
 	}
 
 	[Fact]
-	public void Job09_GuiButtonsScaleTheir1920x1080LayoutAndEscapeGoesTo16()
+	public void GuiButtonsScaleTheir1920x1080LayoutAndEscapeGoesTo16()
 	{
 		Screen.SetResolution(960, 540, false);
 		Scene5();
@@ -112,7 +112,7 @@ public class MenuTests : EngineTest
 	}
 
 	[Fact]
-	public void Job09_MenuButtonsSwapTexturesAndOpenTheirScenes()
+	public void MenuButtonsSwapTexturesAndOpenTheirScenes()
 	{
 		Scene5();
 		Texture2D normal = Art("normal"), over = Art("over");

@@ -19,7 +19,7 @@ public class QuitButtonTests : EngineTest
 	}
 
 	[Fact]
-	public void Job15_EscapeMovesFromAGameSceneToTheLevelManagerThenTheEntryPage()
+	public void EscapeMovesFromAGameSceneToTheLevelManagerThenTheEntryPage()
 	{
 		foreach (string scene in new[] { "Game", "Level_Manager", "Entry_Page" })
 			Host.AddScene(scene, () => Make<QuitButtonController>("Back").isScenesGame = true);

@@ -14,7 +14,7 @@ public class SpawnAndEndTests : EngineTest
 	}
 
 	[Fact]
-	public void Job05_TheSpawnerClonesARandomBallAcrossTheScreenAtTheInterval()
+	public void TheSpawnerClonesARandomBallAcrossTheScreenAtTheInterval()
 	{
 		Transform spawner = Spawner(1);
 		Host.Frames(17);
@@ -39,7 +39,7 @@ public class SpawnAndEndTests : EngineTest
 	}
 
 	[Fact]
-	public void Job07_ATapWhileTheLevelIsOnPlaysItsSoundAndRemovesTheObject()
+	public void ATapWhileTheLevelIsOnPlaysItsSoundAndRemovesTheObject()
 	{
 		click pop = Make<AudioSource>("pop").gameObject.AddComponent<click>();
 		pop.GetComponent<AudioSource>().clip = Clip("pop");
@@ -74,7 +74,7 @@ public class SpawnAndEndTests : EngineTest
 	}
 
 	[Fact]
-	public void Job08_TheLastBadObjectShowsTheNextLevelButtonAndSavesTheUnlock()
+	public void TheLastBadObjectShowsTheNextLevelButtonAndSavesTheUnlock()
 	{
 		Killer(5, 2);
 		Enter("bad");
