@@ -2,14 +2,14 @@ using UnityEngine;
 
 [System.Serializable]
 public class FadeController : MonoBehaviour {
-	private bool disappear;
+	private bool fadingIn;
 	
 	public FadeController () {
-		disappear = true;
+		fadingIn = true;
 	}
 	
 	public virtual void Update () {
-		if (disappear) {
+		if (fadingIn) {
 			Color color=GetComponent<Renderer>().material.color;
 			// Fades in at 0.3 alpha per second, about three seconds from zero.
 			color.a = GetComponent<Renderer>().material.color.a + 0.3f * Time.deltaTime;
@@ -17,16 +17,16 @@ public class FadeController : MonoBehaviour {
 		}
 		// Once near opaque, switches for good to fading out at 0.5 per second.
 		if (GetComponent<Renderer>().material.color.a >= 0.95f) {
-			disappear = false;
+			fadingIn = false;
 		}
-		if (!disappear) {
+		if (!fadingIn) {
 			Color color=GetComponent<Renderer>().material.color;
 			color.a = GetComponent<Renderer>().material.color.a - 0.5f * Time.deltaTime;
 			GetComponent<Renderer>().material.color = color;
 		}
 		// Loads build index 1 once the fade-out ends, then stops updating so the load starts only
 		// once.
-		if (GetComponent<Renderer>().material.color.a <= 0.01f && !disappear) {
+		if (GetComponent<Renderer>().material.color.a <= 0.01f && !fadingIn) {
 			Application.LoadLevelAsync(1);
 			enabled = false;
 		}

@@ -12,12 +12,12 @@ public class killer : MonoBehaviour {
 	/// Each entry spends one of reds; once at zero a "bad" object ends the level, a "good" one
 	/// fails it.
 	/// </summary>
-	public IEnumerator OnTriggerEnter(Collider @object){
+	public IEnumerator OnTriggerEnter(Collider other){
 		if(reds>0) reds-=1;
-		if(@object.gameObject.tag=="bad" && reds==0 && failed.enabled==false){
+		if(other.gameObject.tag=="bad" && reds==0 && failed.enabled==false){
 			// Rechecks after the wait because a failure may have happened meanwhile.
 			yield return new WaitForSeconds(1.2f);
-			if(@object.gameObject.tag=="bad" && reds==0 && failed.enabled==false)
+			if(other.gameObject.tag=="bad" && reds==0 && failed.enabled==false)
 			if(Application.loadedLevel!=17){
 			nextlevel.enabled=true;
 			click.turnOn=false;
@@ -30,15 +30,15 @@ public class killer : MonoBehaviour {
 				PlayerPrefs.SetInt("killredlevel",Application.loadedLevel-2);
 				congratulations.enabled=true;
 			}
-			Destroy(@object.gameObject);
+			Destroy(other.gameObject);
 		}
 		// Tag checks are separate, so one object can pass both blocks.
-		if(@object.gameObject.tag=="good"){
+		if(other.gameObject.tag=="good"){
 			failed.enabled=true;
 			congratulations.enabled=false;
 			nextlevel.enabled=false;
 			click.turnOn=false;
-			Destroy(@object.gameObject);
+			Destroy(other.gameObject);
 		}
 	}
 }

@@ -10,13 +10,13 @@ public class onMouseDown : MonoBehaviour {
 	public void Update () {
 		// Ignores taps within 0.05 s of the last handled one.
 		if(Time.time>saveTime+0.05f){
-		RaycastHit cameraRay = new RaycastHit(); //raycast to detect objects
+		RaycastHit hit = new RaycastHit(); //raycast to detect objects
 		if(Input.touchCount>=1){
 			if(Input.GetTouch(0).phase == TouchPhase.Began) {
 				var ray = GetComponent<Camera>().ScreenPointToRay(Input.GetTouch(0).position);
-				if(Physics.Raycast(ray,out cameraRay))
+				if(Physics.Raycast(ray,out hit))
 				{
-					cameraRay.transform.gameObject.SendMessage("OnMouseDown"); //send message on screen tap
+					hit.transform.gameObject.SendMessage("OnMouseDown"); //send message on screen tap
 					saveTime=Time.time;
 				}
 			  }
