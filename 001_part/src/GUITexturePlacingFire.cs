@@ -40,15 +40,15 @@ public class GUITexturePlacingFire : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		this.sWidth = (float)Screen.width;
-		this.xposition = this.sWidth / (float)3;
-		this.sHeigth = (float)Screen.height;
+		this.sWidth = Screen.width;
+		this.xposition = this.sWidth / 3;
+		this.sHeigth = Screen.height;
 		// The divisors come from the inspector. A zero gives an infinite size rather than an
 		// exception.
-		this.buttonxsize = this.sWidth / (float)this.xfactor;
-		this.buttonysize = this.sWidth / (float)this.yfactor;
-		this.xdistance = this.sWidth / (float)this.xdistancefact;
-		this.ydistance = this.sHeigth / (float)this.ydistancefact;
+		this.buttonxsize = this.sWidth / this.xfactor;
+		this.buttonysize = this.sWidth / this.yfactor;
+		this.xdistance = this.sWidth / this.xdistancefact;
+		this.ydistance = this.sHeigth / this.ydistancefact;
 		// Both ratios are 0.5 on a 960x540 screen.
 		this.guiRatiox = this.sWidth / 1920f;
 		this.guiRatioy = this.sHeigth / 1080f;
@@ -61,16 +61,16 @@ public class GUITexturePlacingFire : MonoBehaviour
 		// Rect is a struct, so pixelInset returns a copy; each field change must be assigned back
 		// to take effect.
 		Rect rectX = base.GetComponent<GUITexture>().pixelInset;
-		rectX.x = (float)insetX;
+		rectX.x = insetX;
 		base.GetComponent<GUITexture>().pixelInset = rectX;
 		Rect rectY = base.GetComponent<GUITexture>().pixelInset;
-		rectY.y = (float)insetY;
+		rectY.y = insetY;
 		base.GetComponent<GUITexture>().pixelInset = rectY;
 		Rect rectWidth = base.GetComponent<GUITexture>().pixelInset;
-		rectWidth.width = (float)insetWidth;
+		rectWidth.width = insetWidth;
 		base.GetComponent<GUITexture>().pixelInset = rectWidth;
 		Rect rectHeight = base.GetComponent<GUITexture>().pixelInset;
-		rectHeight.height = (float)insetHeight;
+		rectHeight.height = insetHeight;
 		base.GetComponent<GUITexture>().pixelInset = rectHeight;
 	}
 

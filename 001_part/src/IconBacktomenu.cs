@@ -46,16 +46,16 @@ public class IconBacktomenu : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		this.sWidth = (float)Screen.width;
-		// The division is integer before the cast, so a width of 1366 gives 673.
-		this.halfwidth = (float)(Screen.width / 2 - 10);
-		this.halfheigth = (float)(Screen.height / 4);
+		this.sWidth = Screen.width;
+		// The division is integer, so a width of 1366 gives 673.
+		this.halfwidth = Screen.width / 2 - 10;
+		this.halfheigth = Screen.height / 4;
 		this.guiRatio = this.sWidth / 1920f;
 		this.GUIsF = new Vector3(this.guiRatio, this.guiRatio, 1f);
 		// Two thirds of the width, so a 1920 width gives 1280.
-		this.Panelsizex = this.sWidth / (float)3 * 2f;
-		this.Panelsizey = (float)(Screen.height / 4);
-		this.sHeigth = (float)Screen.height;
+		this.Panelsizex = this.sWidth / 3 * 2f;
+		this.Panelsizey = Screen.height / 4;
+		this.sHeigth = Screen.height;
 	}
 
 	public virtual void Start()
@@ -68,11 +68,11 @@ public class IconBacktomenu : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GameObject gameObject = GameObject.FindGameObjectWithTag("MainCamera");
-		this.sWidth = (float)Screen.width;
-		this.halfwidth = (float)(Screen.width / 2 - 10);
-		this.halfheigth = (float)(Screen.height / 4);
+		this.sWidth = Screen.width;
+		this.halfwidth = Screen.width / 2 - 10;
+		this.halfheigth = Screen.height / 4;
 		this.guiRatio = this.sWidth / 1920f;
-		this.sheight = (float)Screen.height;
+		this.sheight = Screen.height;
 		// At 1920 wide, GUIsF.x is 1, so the button starts at x 1050 and is 1014 wide.
 		if (GUI.Button(new Rect(this.halfwidth + 100f * this.GUIsF.x, 50f * this.GUIsF.y, 1014f * this.GUIsF.x, 122f * this.GUIsF.y), this.backtomenuTexture, this.guiSkin.button))
 		{

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -34,52 +33,52 @@ public class animateObject : MonoBehaviour
 			// The result includes this object's own transform. resetAnimation is shared by every
 			// matched child in one pass.
 			Component[] componentsInChildren = base.GetComponentsInChildren(typeof(Transform));
-			foreach (Component component in componentsInChildren)
+			foreach (Transform component in componentsInChildren)
 			{
 				if (Application.loadedLevelName == "main")
 				{
-					if (((Transform)component).name == "mini-mon_1_animations" || ((Transform)component).name == "mini-mon_2_animations" || ((Transform)component).name == "mini-mon_3_animations" || ((Transform)component).name == "mini-mon_4_animations" || ((Transform)component).name == "mini-mon_5_animations")
+					if (component.name == "mini-mon_1_animations" || component.name == "mini-mon_2_animations" || component.name == "mini-mon_3_animations" || component.name == "mini-mon_4_animations" || component.name == "mini-mon_5_animations")
 					{
 						// && binds before ||, so the test is (idle_01 playing and state 1) or
 						// state 0.
-						if (((Transform)component).GetComponent<Animation>().IsPlaying("idle_01") && this.resetAnimation == 1 || this.resetAnimation == 0)
+						if (component.GetComponent<Animation>().IsPlaying("idle_01") && this.resetAnimation == 1 || this.resetAnimation == 0)
 						{
 							this.resetAnimation = 2;
-							((Transform)component).GetComponent<Animation>().CrossFade("walk_01", 0.2f);
-							((Transform)component).GetComponent<Animation>().PlayQueued("run_02");
-							((Transform)component).GetComponent<Animation>().PlayQueued("run_03");
-							((Transform)component).GetComponent<Animation>().PlayQueued("jump_03");
-							((Transform)component).GetComponent<Animation>().PlayQueued("death_02");
-							((Transform)component).GetComponent<Animation>().PlayQueued("up_02");
-							((Transform)component).GetComponent<Animation>().PlayQueued("action_04");
-							((Transform)component).GetComponent<Animation>().PlayQueued("idle_01");
+							component.GetComponent<Animation>().CrossFade("walk_01", 0.2f);
+							component.GetComponent<Animation>().PlayQueued("run_02");
+							component.GetComponent<Animation>().PlayQueued("run_03");
+							component.GetComponent<Animation>().PlayQueued("jump_03");
+							component.GetComponent<Animation>().PlayQueued("death_02");
+							component.GetComponent<Animation>().PlayQueued("up_02");
+							component.GetComponent<Animation>().PlayQueued("action_04");
+							component.GetComponent<Animation>().PlayQueued("idle_01");
 						}
 						// State 1 is set only once run_02 is seen, so the idle_01 fading out at
 						// queue start cannot trigger a second queue.
-						if (((Transform)component).GetComponent<Animation>().IsPlaying("run_02"))
+						if (component.GetComponent<Animation>().IsPlaying("run_02"))
 						{
 							this.resetAnimation = 1;
 						}
 					}
 				}
-				else if (Application.loadedLevelName != "0" && ((Transform)component).name == "BadDragon")
+				else if (Application.loadedLevelName != "0" && component.name == "BadDragon")
 				{
-					if (((Transform)component).GetComponent<Animation>().IsPlaying("KickingFloorWithFoot") && this.resetAnimation == 1 || this.resetAnimation == 0)
+					if (component.GetComponent<Animation>().IsPlaying("KickingFloorWithFoot") && this.resetAnimation == 1 || this.resetAnimation == 0)
 					{
 						this.resetAnimation = 2;
-						((Transform)component).GetComponent<Animation>().CrossFade("LookingAround", 0.2f);
+						component.GetComponent<Animation>().CrossFade("LookingAround", 0.2f);
 						// Only the last assignment survives, so state returns to 1 once
 						// KickingBoxWithFoot plays.
 						this.animationNameToCheckReset = "LookingAround";
-						((Transform)component).GetComponent<Animation>().PlayQueued("HittingWalls");
+						component.GetComponent<Animation>().PlayQueued("HittingWalls");
 						this.animationNameToCheckReset = "HittingWalls";
-						((Transform)component).GetComponent<Animation>().PlayQueued("KickingBoxWithFoot");
+						component.GetComponent<Animation>().PlayQueued("KickingBoxWithFoot");
 						this.animationNameToCheckReset = "KickingBoxWithFoot";
-						((Transform)component).GetComponent<Animation>().PlayQueued("KickingFloorWithFoot");
+						component.GetComponent<Animation>().PlayQueued("KickingFloorWithFoot");
 					}
 					// State starts at 0, so the block above runs first and sets this field before
 					// ToString is called.
-					if (((Transform)component).GetComponent<Animation>().IsPlaying(RuntimeServices.op_Addition(string.Empty, this.animationNameToCheckReset.ToString())))
+					if (component.GetComponent<Animation>().IsPlaying(this.animationNameToCheckReset.ToString()))
 					{
 						this.resetAnimation = 1;
 					}
@@ -91,7 +90,7 @@ public class animateObject : MonoBehaviour
 	public virtual IEnumerator playRandomAnimation(Transform t, string anim)
 	{
 		// The delay is random, from 0 up to 6 seconds.
-		yield return new WaitForSeconds(UnityEngine.Random.value * (float)6);
+		yield return new WaitForSeconds(UnityEngine.Random.value * 6);
 		t.GetComponent<Animation>().CrossFade(anim, 1.9f);
 	}
 

@@ -35,7 +35,7 @@ public class backtomenu : MonoBehaviour
 	{
 		// This scales a 1920x1080 layout to the screen. At 960x540 the button below is drawn at
 		// (140,50) with size 230x50.
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3((float)Screen.width / this.standardResolutionX, (float)Screen.height / this.standardResolutionY, 1f));
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(Screen.width / this.standardResolutionX, Screen.height / this.standardResolutionY, 1f));
 		if (GUI.Button(new Rect(280f, 100f, 460f, 100f), this.backtomenuTexture, this.guiSkin.button))
 		{
 			Application.LoadLevelAsync(16);

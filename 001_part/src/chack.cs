@@ -37,16 +37,15 @@ public class chack : MonoBehaviour
 		{
 			object current = enumerator.Current;
 			Transform child = (Transform)((!(current is Transform)) ? RuntimeServices.Coerce(current, typeof(Transform)) : current);
-			Transform childTransform = child.transform;
 			UnityRuntimeServices.Update(enumerator, child);
-			Vector3 childPosition = childTransform.position;
+			Vector3 childPosition = child.position;
 			childPosition.z = 0f;
-			childTransform.position = childPosition;
+			child.position = childPosition;
 			ownPosition.z = 0f;
-			float sqrMagnitude = (childTransform.position - ownPosition).sqrMagnitude;
+			float sqrMagnitude = (child.position - ownPosition).sqrMagnitude;
 			// With 0.8 and a ratio of 1, neighbours must lie within about 0.89 units. The lower
 			// bound skips this ball itself.
-			if (!(sqrMagnitude <= 0.0001f) && !(sqrMagnitude >= this.objectDistance * (float)ratio) && base.gameObject.tag == child.gameObject.tag)
+			if (!(sqrMagnitude <= 0.0001f) && !(sqrMagnitude >= this.objectDistance * ratio) && base.gameObject.tag == child.gameObject.tag)
 			{
 				// Start runs when a disabled script is first enabled, so the neighbour repeats
 				// this scan and carries the chain on.
@@ -61,8 +60,8 @@ public class chack : MonoBehaviour
 				colorAnimation[3] = this.GetComponent<Renderer>().material.color;
 				colorAnimation[4] = this.GetComponent<Renderer>().material.color;
 				this.particle.GetComponent<ParticleAnimator>().colorAnimation = colorAnimation;
-				GameObject particleInstance = (GameObject)UnityEngine.Object.Instantiate(this.particle, this.transform.position, this.transform.rotation);
-				if ((bool)this.explosion)
+				UnityEngine.Object.Instantiate(this.particle, this.transform.position, this.transform.rotation);
+				if (this.explosion)
 				{
 					UnityEngine.Object.Instantiate(this.explosion, this.transform.position, this.transform.rotation);
 				}

@@ -165,7 +165,7 @@ public IEnumerator scoresCalculation () {
 	// Waits before reading destroyed, which may still be changing after the tap.
 	yield return new WaitForSeconds(0.2f); //creation delay
 	if(destroyed==3) { //destroyed 3
-		GameObject cloneScore1 = (GameObject)Instantiate(scoreParticle,hitPosition-new Vector3(0,0,0.3f), Quaternion.identity);
+		GameObject cloneScore1 = Instantiate(scoreParticle,hitPosition-new Vector3(0,0,0.3f), Quaternion.identity);
 		cloneScore1.GetComponent<Renderer>().material=score30; //set texture "30 рапсов"
 		cloneScore1.GetComponent<Renderer>().material.color=color;
 		scorePoints=30;
@@ -173,42 +173,42 @@ public IEnumerator scoresCalculation () {
 		scoreText.text=string.Empty + (counterScore + scorePoints) + "/" + maxLevelScore;
 		comboSound=comboSound3;
 	}else if(destroyed==4) {
-		GameObject cloneScore2 = (GameObject)Instantiate(scoreParticle,hitPosition-new Vector3(0,0,0.3f), Quaternion.identity);
+		GameObject cloneScore2 = Instantiate(scoreParticle,hitPosition-new Vector3(0,0,0.3f), Quaternion.identity);
 		cloneScore2.GetComponent<Renderer>().material=score50; //set texture "50 рапсов"
 		cloneScore2.GetComponent<Renderer>().material.color=color;
 		scorePoints=50;
 		scoreText.text=string.Empty + (counterScore + scorePoints) + "/" + maxLevelScore;
 		comboSound=comboSound4;
 	}else if(destroyed==5) {
-		GameObject cloneScore3 = (GameObject)Instantiate(scoreParticle,hitPosition-new Vector3(0,0,0.3f), Quaternion.identity);
+		GameObject cloneScore3 = Instantiate(scoreParticle,hitPosition-new Vector3(0,0,0.3f), Quaternion.identity);
 		cloneScore3.GetComponent<Renderer>().material=score100; //set texture "100 рапсов"
 		cloneScore3.GetComponent<Renderer>().material.color=color;
 		scorePoints=100;
 		scoreText.text=string.Empty + (counterScore + scorePoints) + "/" + maxLevelScore;
 		comboSound=comboSound5;
 	}else if(destroyed==6) {
-		GameObject cloneScore4 = (GameObject)Instantiate(scoreParticle,hitPosition-new Vector3(0,0,0.3f), Quaternion.identity);
+		GameObject cloneScore4 = Instantiate(scoreParticle,hitPosition-new Vector3(0,0,0.3f), Quaternion.identity);
 		cloneScore4.GetComponent<Renderer>().material=score150; //set texture "150 рапсов"
 		cloneScore4.GetComponent<Renderer>().material.color=color;
 		scorePoints=150;
 		scoreText.text=string.Empty + (counterScore + scorePoints) + "/" + maxLevelScore;
 		comboSound=comboSound6;
 	}else if(destroyed==7) {
-		GameObject cloneScore5 = (GameObject)Instantiate(scoreParticle,hitPosition-new Vector3(0,0,0.3f), Quaternion.identity);
+		GameObject cloneScore5 = Instantiate(scoreParticle,hitPosition-new Vector3(0,0,0.3f), Quaternion.identity);
 		cloneScore5.GetComponent<Renderer>().material=score150; //set texture "150 рапсов"
 		cloneScore5.GetComponent<Renderer>().material.color=color;
 		scorePoints=150;
 		scoreText.text=string.Empty + (counterScore + scorePoints) + "/" + maxLevelScore;
 		comboSound=comboSound7;
 	}else if(destroyed==8 || destroyed==9) {
-		GameObject cloneScore6 = (GameObject)Instantiate(scoreParticle,hitPosition-new Vector3(0,0,0.3f), Quaternion.identity);
+		GameObject cloneScore6 = Instantiate(scoreParticle,hitPosition-new Vector3(0,0,0.3f), Quaternion.identity);
 		cloneScore6.GetComponent<Renderer>().material=score300; //set texture "300 рапсов"
 		cloneScore6.GetComponent<Renderer>().material.color=color;
 		scorePoints=300;
 		scoreText.text=string.Empty + (counterScore + scorePoints) + "/" + maxLevelScore;
 		comboSound=comboSound8;
 	}else if(destroyed>=10) {
-		GameObject cloneScore7 = (GameObject)Instantiate(scoreParticle,hitPosition-new Vector3(0,0,0.3f), Quaternion.identity);
+		GameObject cloneScore7 = Instantiate(scoreParticle,hitPosition-new Vector3(0,0,0.3f), Quaternion.identity);
 		cloneScore7.GetComponent<Renderer>().material=score500; //set texture "500 рапсов"
 		cloneScore7.GetComponent<Renderer>().material.color=color;
 		scorePoints=500;
@@ -228,7 +228,7 @@ public IEnumerator scoresCalculation () {
 			{
 				GetComponent<AudioSource>().PlayOneShot(comboSound); //sound for combo destroyed
 			}
-				GameObject cloneScore0 = (GameObject)Instantiate(scoreParticleX,hitPosition-new Vector3(0.5f,0,0.3f), Quaternion.identity);
+				GameObject cloneScore0 = Instantiate(scoreParticleX,hitPosition-new Vector3(0.5f,0,0.3f), Quaternion.identity);
 				if(lastClickCount==2) cloneScore0.GetComponent<Renderer>().material=score2x; //set texture "x2"
 				if(lastClickCount==3) cloneScore0.GetComponent<Renderer>().material=score3x; //set texture "x3"
 				if(lastClickCount==4) cloneScore0.GetComponent<Renderer>().material=score4x; //set texture "x4"

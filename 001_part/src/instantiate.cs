@@ -41,7 +41,7 @@ public class instantiate : MonoBehaviour {
 			// Length-1.
 			float r=Mathf.Round(UnityEngine.Random.Range(-0.4f, ballsArray.Length-0.6f)); //random index into ballsArray
 			// Spawn x spreads wider on wider screens, e.g. at 1.6 it runs from -1.76 to 2.4.
-			Transform clone = (Transform)Instantiate(ballsArray[(int)r], new Vector3(UnityEngine.Random.Range(leftLimitObjects*proportion, rightLimitObjects*proportion),transform.position.y, 0), transform.rotation);
+			Transform clone = Instantiate(ballsArray[(int)r], new Vector3(UnityEngine.Random.Range(leftLimitObjects*proportion, rightLimitObjects*proportion),transform.position.y, 0), transform.rotation);
 			clone.parent=transform;
 			clone.Rotate(0,0,0);
 			// At proportion 1.8 the prefab keeps its size; wider screens get larger objects.

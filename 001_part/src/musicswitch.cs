@@ -39,12 +39,12 @@ public class musicswitch : MonoBehaviour {
 		if(GetComponent<GUITexture>().texture != textureoff){
 			//turn off
 			GetComponent<GUITexture>().texture = textureoff;
-			((AudioSource) this.musicplayer.GetComponent(typeof(AudioSource))).Stop();
+			this.musicplayer.GetComponent<AudioSource>().Stop();
 			// Stops the hover handlers from swapping the off texture away.
 			turnedoff=true;
 		}else{
 			//turn on
-			((AudioSource) this.musicplayer.GetComponent(typeof(AudioSource))).Play();
+			this.musicplayer.GetComponent<AudioSource>().Play();
 			turnedoff=false;
 			GetComponent<GUITexture>().texture = texture;
 		}

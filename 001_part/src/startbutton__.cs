@@ -13,7 +13,7 @@ public class startbutton__ : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.Label(new Rect(10f, (float)(Screen.height - 50), (float)(Screen.width / 2), 50f), "Images Courtesy NASA/JPL-Caltech");
+		GUI.Label(new Rect(10f, Screen.height - 50, Screen.width / 2, 50f), "Images Courtesy NASA/JPL-Caltech");
 	}
 
 	public virtual void Main()

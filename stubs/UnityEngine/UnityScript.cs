@@ -1,4 +1,4 @@
-// A plain stand-in for the two UnityScript runtime helpers that the converted scripts chack and animateObject call
+// A plain stand-in for the UnityScript runtime helpers that the converted script chack calls
 // (Boo.Lang is not served by any registry; see README.md).
 using System;
 using System.Collections;
@@ -9,8 +9,6 @@ namespace Boo.Lang.Runtime
     {
         public static object Coerce(object value, Type toType) =>
             value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
-
-        public static string op_Addition(string lhs, string rhs) => lhs + rhs;
     }
 }
 

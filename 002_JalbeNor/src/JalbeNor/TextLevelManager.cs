@@ -50,9 +50,9 @@ public class TextLevelManager: MonoBehaviour {
 			}
 			if(fontSizes.Count>i){
 				// Size 100 on a 540-pixel-high screen with HEIGHT 1080 gives 50.
-				style.fontSize=(int) (fontSizes[i] * Screen.height / RatioLevelManager.instance.HEIGHT);
+				style.fontSize=fontSizes[i] * Screen.height / RatioLevelManager.instance.HEIGHT;
 			}else{
-				style.fontSize=(int) (fontSize * Screen.height / RatioLevelManager.instance.HEIGHT);
+				style.fontSize=fontSize * Screen.height / RatioLevelManager.instance.HEIGHT;
 			}
 			if(colors.Count>i){
 				style.normal.textColor= colors[i];
